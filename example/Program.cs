@@ -24,7 +24,7 @@ while ((line = Console.ReadLine()) != null)
         cube.transform.position = new Vector3(0, cube.spawn_y, cube.spawn_z);
     }
     Input.held_keys = new(line.Split(' '));
-    teleporter.SendMessage("FixedUpdate");
+    teleporter.SendMessage("Update");
     if (scene != "main")
     {
         Console.WriteLine(SceneManager.loaded_scene);

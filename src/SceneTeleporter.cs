@@ -11,7 +11,7 @@ public class SceneTeleporter : UnityEngine.MonoBehaviour
     /// <summary>
     /// Each flag enables one scene's key, so set only the flag that matches this scene.
     /// </summary>
-    private void FixedUpdate()
+    private void Update()
     {
         if (is_menu && Input.GetKeyDown(KeyCode.Space))
         {

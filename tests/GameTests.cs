@@ -14,7 +14,7 @@ public class GameTests
     static void Step(MonoBehaviour script, params string[] keys)
     {
         Input.held_keys = new(keys);
-        script.SendMessage("FixedUpdate");
+        script.SendMessage(script is SceneTeleporter ? "Update" : "FixedUpdate");
     }
 
     [Fact]
