@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public class CubeMovement : UnityEngine.MonoBehaviour
+public class CubeMovement : MonoBehaviour
 {
     public float falling_speed = 1f;
     public float falling_speed_increase = 0.01f;

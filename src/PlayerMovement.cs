@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class PlayerMovement : UnityEngine.MonoBehaviour
+public class PlayerMovement : MonoBehaviour
 {
     public float movement_speed = 10f;
 

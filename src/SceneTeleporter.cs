@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class SceneTeleporter : UnityEngine.MonoBehaviour
+public class SceneTeleporter : MonoBehaviour
 {
     public bool is_menu;
     public bool is_main;
