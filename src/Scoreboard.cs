@@ -11,10 +11,9 @@ public class Scoreboard : MonoBehaviour
         if (collisionInfo.collider.tag == ("Cube"))
         {
             // The text must always hold an integer, or int.Parse throws.
-            int i = int.Parse(textfield.text);
-            i++;
-            string j = i.ToString();
-            textfield.text = j;
+            int score = int.Parse(textfield.text);
+            score++;
+            textfield.text = score.ToString();
         }
     }
 }
